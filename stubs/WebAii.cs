@@ -45,10 +45,11 @@ namespace ArtOfTest.WebAii.Core
         public XElement Search(string[] expression)
         {
             XElement found = root;
-            for (int start = 0; start <= expression.Length && found != null; start++)
+            for (int start = 0, end; start <= expression.Length && found != null; start = end + 1)
             {
-                int end = Array.IndexOf(expression, "|", start);
-                var part = expression[start..(start = end < 0 ? expression.Length : end)];
+                end = Array.IndexOf(expression, "|", start);
+                if (end < 0) end = expression.Length;
+                var part = expression[start..end];
                 found = part[0].StartsWith("XamlPath=", StringComparison.OrdinalIgnoreCase)
                     ? Walk(found, part[0])
                     : found.Descendants().FirstOrDefault(e => part.All(clause => Matches(e, clause)));
@@ -111,7 +112,7 @@ namespace ArtOfTest.WebAii.Silverlight
             browser.Find.Root.Descendants("object").Select(app => new SilverlightApp(new VisualFind(browser, app))).ToList();
 
         public static int GetSilverlightAppIndex(Browser browser, HtmlControl control) =>
-            browser.Find.Root.Descendants("object").ToList().IndexOf(control.Element);
+            SilverlightApps(browser).FindIndex(app => app.Find.Root == control.Element);
     }
 
     public class FrameworkElement
