@@ -62,8 +62,7 @@ namespace SilverlightTesting
                 {
                     get
                     {
-                        Telerik.WebAii.Controls.Xaml.GridViewCell silverlightControl = this.Get<Telerik.WebAii.Controls.Xaml.GridViewCell>(new string[] { "XamlTag=gridviewvirtualizingpanel", "automationid=PART_GridViewVirtualizingPanel", "|", @"XamlPath=/gridviewrow[0]/border[0]/selectivescrollinggrid[name=grid]/datacellspresenter[name=PART_DataCellsPresenter]/grid[0]/itemspresenter[0]/gridviewcellspanel[0]/gridviewcell[2]" });
-                        return silverlightControl;
+                        return this.Get<Telerik.WebAii.Controls.Xaml.GridViewCell>(new string[] { "XamlTag=gridviewvirtualizingpanel", "automationid=PART_GridViewVirtualizingPanel", "|", @"XamlPath=/gridviewrow[0]/border[0]/selectivescrollinggrid[name=grid]/datacellspresenter[name=PART_DataCellsPresenter]/grid[0]/itemspresenter[0]/gridviewcellspanel[0]/gridviewcell[2]" });
                     }
                 }
 
@@ -71,8 +70,7 @@ namespace SilverlightTesting
                 {
                     get
                     {
-                        ArtOfTest.WebAii.Silverlight.UI.TextBlock silverlightControl = this.Get<ArtOfTest.WebAii.Silverlight.UI.TextBlock>(new string[] { @"TextContent=Aniseed Syrup", "XamlTag=textblock" });
-                        return silverlightControl;
+                        return this.Get<ArtOfTest.WebAii.Silverlight.UI.TextBlock>(new string[] { @"TextContent=Aniseed Syrup", "XamlTag=textblock" });
                     }
                 }
 
@@ -80,8 +78,7 @@ namespace SilverlightTesting
                 {
                     get
                     {
-                        ArtOfTest.WebAii.Silverlight.UI.TextBlock silverlightControl = this.Get<ArtOfTest.WebAii.Silverlight.UI.TextBlock>(new string[] { @"TextContent=$18.00", "XamlTag=textblock" });
-                        return silverlightControl;
+                        return this.Get<ArtOfTest.WebAii.Silverlight.UI.TextBlock>(new string[] { @"TextContent=$18.00", "XamlTag=textblock" });
                     }
                 }
             }
